@@ -89,6 +89,7 @@ public class CameraRigTests
 		Assert.True(rig.SetCamera(custom, ok => answer = ok));
 		Assert.True(answer);
 		Assert.Same(GameObject.Find("SRCameraScaler").transform, custom.transform.parent);
+		Assert.Same(lens, rig.CameraGameObject);
 
 		GameObject camera = rig.CameraGameObject;
 		Assert.True(rig.Hide() && !camera.activeSelf);

@@ -235,6 +235,7 @@ public class SRDevicePCCamera : ISRDeviceMainInput
 			callback?.Invoke(false);
 			return false;
 		}
+		m_cameraObject = m_culCamera.gameObject;
 		if(m_Scaler != null)
 		{
 			m_cameraRoot.transform.SetParent(m_Scaler.transform);
