@@ -62,7 +62,7 @@ public class SRUnityInput : ISRDeviceInputBase, ISRCursor
 			if (_reallyLockMode == CursorLockMode.Locked)
 			{
 				POINT point = new POINT { x = 0, y = 0 };
-				bool isSeccess = GetCursorPos(ref point);
+				GetCursorPos(ref point);
 				p = new Vector3(point.x, -point.y, 0f);
 			}
 			return p;
@@ -204,7 +204,7 @@ public class SRUnityInput : ISRDeviceInputBase, ISRCursor
 				return;
 			}
 			POINT point = new POINT { x = 0, y = 0 };
-			bool isSeccess = GetCursorPos(ref point);
+			GetCursorPos(ref point);
 			POSX = point.x;
 			POSY = point.y;
 		}
