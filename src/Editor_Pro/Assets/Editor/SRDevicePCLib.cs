@@ -99,7 +99,7 @@ namespace SRPCLib
 					_tex2.Apply(false);
 					_tex2.wrapMode = TextureWrapMode.Clamp;
 					_tex2.filterMode = FilterMode.Point;
-					Cursor.SetCursor(_tex2, (Vector2)hotspot, GetCursorMode());
+					Cursor.SetCursor(_tex2, hotspot, GetCursorMode());
 				}
 			}else
 			{
