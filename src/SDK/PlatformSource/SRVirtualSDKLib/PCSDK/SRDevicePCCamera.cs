@@ -134,7 +134,7 @@ public class SRDevicePCCamera : ISRDeviceMainInput
 		m_cameraObject = m_culCamera.gameObject;
 
 		//Important: not as generic sdk logic, PC may use the raycaster of UGUI 
-		//*重要：该相机Ray若自己没有绑定，需要添加，以便处理滑动どカ对象碰撞
+		//*重要：该相机Ray若自己没有绑定，需要添加，以便处理滑动对象碰撞
 		if (m_culCamera != null && !m_culCamera.GetComponent<UnityEngine.EventSystems.PhysicsRaycaster>())
 		{
 			m_culCamera.gameObject?.AddComponent<UnityEngine.EventSystems.PhysicsRaycaster>();
